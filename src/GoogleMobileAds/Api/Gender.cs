@@ -1,0 +1,21 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender enum.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown gender.
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// Male gender.
+        /// </summary>
+        Male,
+        /// <summary>
+        /// Female gender.
+        /// </summary>
+        Female,
+    }
+}
