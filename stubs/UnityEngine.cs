@@ -63,6 +63,7 @@ namespace UnityEngine
         public static GameObject Find(string percorso) { return Motore.Trova(percorso); }
 
         public T GetComponent<T>() { return componenti.OfType<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() { return componenti.OfType<T>().ToArray(); }
 
         public T GetComponentInChildren<T>()
         {
@@ -483,6 +484,7 @@ namespace UnityEngine
             coroutine.Clear();
             daDistruggere.RemoveAll(d => !(d.oggetto is GameObject g) || g.inScena);
             ScenaAttiva = nome;
+            Console.WriteLine("Scene: " + nome);
             scene[nome]();
         }
 
@@ -533,7 +535,8 @@ namespace UnityEngine
             for (int i = 0; i < Math.Round(secondi / passo) && !Application.Chiusa; i++) Frame(passo);
         }
 
-        internal static IEnumerable<GameObject> Tutti()
+        /// <summary>The scene's active objects, parents before children.</summary>
+        public static IEnumerable<GameObject> Tutti()
         {
             var pila = new Stack<GameObject>(Enumerable.Reverse(radici.ToList()));
             while (pila.Count > 0)
