@@ -186,7 +186,7 @@ public class CambiaColore : MonoBehaviour
 			{
 				AumentaRosso -= 0.1f;
 			}
-			else if (AumentaVerde > 1)
+			else if (AumentaVerde > 0)
 			{
 				AumentaVerde -= 0.1f;
 			}
@@ -245,7 +245,7 @@ public class CambiaColore : MonoBehaviour
 			{
 				AumentaBlu -= 0.1f;
 			}
-			else if (AumentaRosso > 1)
+			else if (AumentaRosso > 0)
 			{
 				AumentaRosso -= 0.1f;
 			}

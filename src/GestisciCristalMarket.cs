@@ -269,7 +269,7 @@ public class GestisciCristalMarket : MonoBehaviour
 
     public void SkyBoxRed()
     {
-        CambiaSkyboxBase("Red", 6, 8, 400);
+        CambiaSkyboxBase("Red", 6, 13, 400);
     }
 
     public void SkyBoxRedPlanet()
@@ -304,7 +304,7 @@ public class GestisciCristalMarket : MonoBehaviour
     {
 
         // Costs 400 crystals and uses equipped index 2.
-        CambiaSkyboxBase("Planet", 2, 5, 400);
+        CambiaSkyboxBase("Planet", 2, 12, 400);
     }
 
 
@@ -312,17 +312,17 @@ public class GestisciCristalMarket : MonoBehaviour
 
 
     /// <summary>
-    /// Nebula follows the same flow with its own click id 4, equipped index 1 and a cost of 400.
+    /// Nebula follows the same flow with its own click id 11, equipped index 1 and a cost of 400.
     /// </summary>
     public void SkyBoxNebula()
     {
 
         int NebulaS = PlayerPrefs.GetInt("ExtraSkyBoxNebula");
 
-        if (DoubleClick != 4)
+        if (DoubleClick != 11)
         {
             GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Click again to confirm");
-            DoubleClick = 4;
+            DoubleClick = 11;
 
             contaporcodio = 0;
 

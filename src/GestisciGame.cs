@@ -135,7 +135,6 @@ public class GestisciGame : MonoBehaviour
         Inizializza();
         SettaCronometroVite();
 
-        Coin = 100;
         ControllaMoltiplicatore();
         // Asks for an interstitial up front so one can be ready when CalcolaFaiVedereInterstitial
         // wants to show it.
@@ -151,6 +150,7 @@ public class GestisciGame : MonoBehaviour
             // bring ads closer.
             ContaSecondiPartitaAds += Time.deltaTime;
         }
+        AggiornaData();
     
         GameObject ImpostaCoin = GameObject.Find("CanvasPlay/Coin/Value");
         ImpostaCoin.GetComponent<Text>().text = Coin.ToString();
@@ -378,9 +378,9 @@ public class GestisciGame : MonoBehaviour
         int ValoreAggiunta = LivelloMax;
         GuardaEXP = GuardaEXP + ValoreAggiunta;
         PlayerPrefs.SetInt("Experience", GuardaEXP);
-        // The default of 1 means a missing key never unlocks. The unlock fires only when the key
-        // holds 0 and experience reaches 30, and the flag is set to 1 first so it runs once.
-        int GuardaSbloccoZero = PlayerPrefs.GetInt("SblocchiExp", 1);
+        // A missing key reads as 0. The unlock fires only when the key holds 0 and experience
+        // reaches 30, and the flag is set to 1 first so it runs once.
+        int GuardaSbloccoZero = PlayerPrefs.GetInt("SblocchiExp", 0);
         if (GuardaSbloccoZero == 0 && GuardaEXP >= 30)
         {
             PlayerPrefs.SetInt("SblocchiExp", 1);

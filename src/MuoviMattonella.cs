@@ -33,8 +33,6 @@ public class MuoviMattonella : MonoBehaviour {
 		{
 			direzione = -1;
 		}
-		// A tap made before this tile appeared does not stop it.
-		GameObject.Find("CanvasPlay/BigTap").GetComponent<ProprietaBottone>().Cliccato = false;
 	}
 
 	void Update () {

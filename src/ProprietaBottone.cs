@@ -17,8 +17,14 @@ public class ProprietaBottone : MonoBehaviour {
 
 	}
 
+	/// <summary>
+	/// Only a tap during a run counts, so a tap on the menus does not stop the next run's first tile.
+	/// </summary>
 	public void Clicca()
 	{
-		Cliccato = true;
+		if (!GameObject.Find("GestisciGioco").GetComponent<GestisciGame>().GameFinish)
+		{
+			Cliccato = true;
+		}
 	}
 }

@@ -28,6 +28,28 @@ static class Prova
         PlayerPrefs.SetString("DataCristalliGiornalieri", DateTime.Now.Day + "/" + DateTime.Now.Month + "/" + DateTime.Now.Year);
     }
 
+    /// <summary>Stops the sliding tile that far from the centre of the stack below it, then lets the next tile appear.</summary>
+    public static void Ferma(float scarto)
+    {
+        GameObject m = Gioco.MattonellaAttuale;
+        GameObject Base = O("TowerBase");
+        Vector3 p = m.transform.position;
+        if (m.name == "MattonellaX(Clone)") p.x = Base.GetComponent<AggiungiCuboX>().PosizionePrecedente + scarto;
+        else if (m.name == "MattonellaY(Clone)") p.z = Base.GetComponent<AggiungiCuboY>().PosizionePrecedente + scarto;
+        else p.z = Base.GetComponent<AggiungiCubo>().PosizionePrecedente + scarto;
+        m.transform.position = p;
+        Esegui("click CanvasPlay/BigTap");
+        Motore.Frame(Host.Passo);
+    }
+
+    /// <summary>A returning player's run of that difficulty, started from the menu.</summary>
+    public static void Partita(int difficolta = 1)
+    {
+        Esegui("click CanvasStart/Button");
+        Esegui("click CanvasStart/Difficolta" + difficolta);
+        Motore.Frame(Host.Passo);
+    }
+
     public static void Aspetta(float secondi) { Motore.Aspetta(secondi, Host.Passo); }
     public static void Esegui(string comando) { Host.Esegui(comando); Motore.Frame(Host.Passo); }
     public static GameObject O(string percorso) { return GameObject.Find(percorso); }
