@@ -45,6 +45,14 @@ public static class Scene
         O(bottone).GetComponent<Button>().onClick.AddListener(() => { if (bersaglio) azione(); });
     }
 
+    /// <summary>An option button: its action, then the click sound.</summary>
+    private static void Opzione(string bottone, Component bersaglio, Action azione)
+    {
+        Collega(bottone, bersaglio, azione);
+        AudioCanvas Clic = O("CanvasInformative/Canvas").GetComponent<AudioCanvas>();
+        Collega(bottone, Clic, Clic.PlayAudioCanvas);
+    }
+
     private static void Nascondi(CanvasGroup g) { g.alpha = 0; g.interactable = false; g.blocksRaycasts = false; }
 
     public static void Registra()
@@ -127,10 +135,10 @@ public static class Scene
             C<CanvasGroup>("CanvasInformative/Canvas/" + opzione + "/Abilitato").alpha = 0;
         }
         GestisciAudio Audio = C<GestisciAudio>("CanvasInformative/Canvas/Audio");
-        Collega("CanvasInformative/Canvas/Audio", Audio, Audio.SwitchAudio);
-        Collega("CanvasInformative/Canvas/CrazyMode", PowerUp, PowerUp.SwitchCrazyMode);
+        Opzione("CanvasInformative/Canvas/Audio", Audio, Audio.SwitchAudio);
+        Opzione("CanvasInformative/Canvas/CrazyMode", PowerUp, PowerUp.SwitchCrazyMode);
         TutorialMike Interruttore = C<TutorialMike>("CanvasInformative/Canvas/Tutorial");
-        Collega("CanvasInformative/Canvas/Tutorial", Interruttore, Interruttore.switchaTastoTutorial);
+        Opzione("CanvasInformative/Canvas/Tutorial", Interruttore, Interruttore.switchaTastoTutorial);
         GestisciCredits Credits = C<GestisciCredits>("CanvasInformative/Canvas/Credits");
         O("CanvasInformative/Canvas/Credits", typeof(Button));
         Collega("CanvasInformative/Canvas/Credits", Credits, Credits.ShowCredits);
@@ -139,6 +147,7 @@ public static class Scene
         O("CanvasInformative/CanvasAds/AdsLife", typeof(Button), typeof(UnityAdsCoin));
         O("CanvasInformative/CanvasAds/AdsCristal", typeof(Button), typeof(UnityAdsCristal));
         O("CanvasInformative/CanvasAds/AdsSpecial", typeof(Button), typeof(UnityAdsSpecial));
+        O("CanvasInformative/CanvasAds/AdsVideo", typeof(Button), typeof(UnityAdsButton));
         foreach (string ads in new[] { "AdsLife", "AdsCristal", "AdsSpecial" })
             C<Text>("CanvasInformative/CanvasAds/" + ads + "/Avable").text = "Not available";
         foreach (string ads in new[] { "AdsLife", "AdsCristal", "AdsSpecial" }) O("CanvasInformative/CanvasAds/" + ads + "/Avable", typeof(CanvasGroup));
@@ -147,7 +156,7 @@ public static class Scene
         O("CanvasInformative/CanvasAds/AdsCristal/Proprieta/Descrizione/HertIcon/desc", typeof(Text));
         O("CanvasInformative/CanvasAds/DoubleLifeIcon", typeof(CanvasGroup));
 
-        O("CanvasStart", typeof(CanvasGroup));
+        O("CanvasStart", typeof(CanvasGroup), typeof(AvviaPartitaCanvas));
         O("CanvasStart/Button", typeof(Button), typeof(CanvasGroup));
         O("CanvasStart/Button/DoubleLifeIcon", typeof(CanvasGroup));
         O("CanvasStart/Plus", typeof(Scenes));

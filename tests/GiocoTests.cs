@@ -31,6 +31,12 @@ public class GiocoTests
         Prova.Partita(3);
         Assert.Equal(2f, Time.timeScale);
 
+        Prova.Avvia(preferenze: () => Prova.Giocatore(vite: 3));
+        Prova.Esegui("call CanvasStart AvviaPartitaCanvas AvviaPartita");
+        Prova.Aspetta(0.05f);
+        Assert.Equal(0, Prova.Alfa("CanvasStart"));
+        Assert.NotNull(Prova.O("MattonellaZ(Clone)"));
+
         Prova.Avvia(preferenze: () => Prova.Giocatore(vite: 0));
         Prova.Partita(1);
         Prova.Aspetta(0.1f);
@@ -126,9 +132,10 @@ public class GiocoTests
     [Fact]
     public void J6_SottoLeCinqueViteUnaVitaArrivaAlloScadereEIlTimerContaInMinutiESecondi()
     {
-        Prova.Avvia(preferenze: () => { Prova.Giocatore(vite: 3); PlayerPrefs.SetString("Data", DateTime.Now.AddSeconds(1).ToString()); PlayerPrefs.SetInt("TicketTempo", 1); });
-        Assert.Equal("0:00", Prova.Testo("CanvasPlay/Coin/Timer"));
-        Thread.Sleep(1100);
+        Prova.Avvia(preferenze: () => { Prova.Giocatore(vite: 3); PlayerPrefs.SetString("Data", DateTime.Now.AddSeconds(2).ToString()); PlayerPrefs.SetInt("TicketTempo", 1); });
+        Assert.Matches("^0:0[01]$", Prova.Testo("CanvasPlay/Coin/Timer"));
+        Assert.Equal(3, Prova.Gioco.Coin);
+        Thread.Sleep(2100);
         Prova.Aspetta(0.05f);
         Assert.Equal(4, Prova.Gioco.Coin);
         Assert.Equal("4:59", Prova.Testo("CanvasPlay/Coin/Timer"));

@@ -47,6 +47,7 @@ public class OpzioniTests
         Assert.False(Camera.main.GetComponent<AudioListener>().enabled);
         Assert.False(Prova.O("TowerBase").GetComponent<PlayMultySound>().abilitato);
         Assert.Equal(1, PlayerPrefs.GetInt("Audio"));
+        Assert.Equal("Clic", Prova.O("CanvasInformative/Canvas").GetComponent<AudioSource>().clip.name);
         Prova.Esegui("load Gioco");
         Assert.False(Camera.main.GetComponent<AudioListener>().enabled);
         Assert.False(Prova.O("TowerBase").GetComponent<PlayMultySound>().abilitato);
