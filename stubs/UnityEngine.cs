@@ -56,7 +56,6 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return attivo; } }
         public bool activeInHierarchy { get { return attivo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool valore) { attivo = valore; }
 
@@ -141,7 +140,6 @@ namespace UnityEngine
                 position = mondo;
             }
         }
-        public void SetParent(Transform nuovo) { parent = nuovo; }
 
         public int childCount { get { return figli.Count; } }
         public Transform GetChild(int indice) { return figli[indice]; }
@@ -152,8 +150,6 @@ namespace UnityEngine
             get { return avanti; }
             set { Orienta(value); }
         }
-        public Vector3 right { get { return destra; } }
-        public Vector3 up { get { return su; } }
 
         public void Translate(float x, float y, float z, Space spazio = Space.Self) { Translate(new Vector3(x, y, z), spazio); }
         public void Translate(Vector3 v, Space spazio = Space.Self)
@@ -178,7 +174,6 @@ namespace UnityEngine
         }
 
         public void LookAt(Vector3 bersaglio) { Orienta(bersaglio - position); }
-        public void LookAt(Transform bersaglio) { LookAt(bersaglio.position); }
 
         private void Orienta(Vector3 direzione)
         {
@@ -201,7 +196,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
