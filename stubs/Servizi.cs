@@ -68,12 +68,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class AdSize
-    {
-        public int Width { get; }
-        public int Height { get; }
-        public AdSize(int width, int height) { Width = width; Height = height; }
-    }
+    public class AdSize { }
 
     public class CustomNativeTemplateAd { }
 

@@ -247,7 +247,6 @@ namespace UnityEngine
         public static bool operator !=(Color x, Color y) { return !(x == y); }
         public override bool Equals(object o) { return o is Color c && this == c; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode(); }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }
 
     public static class Mathf
@@ -356,7 +355,6 @@ namespace UnityEngine
     {
         private Material condiviso;
         private bool proprio;
-        public Material sharedMaterial { get { return condiviso; } set { condiviso = value; proprio = false; } }
         // As the engine does: the first read gives this renderer its own copy of a shared material.
         public Material material
         {
@@ -366,7 +364,7 @@ namespace UnityEngine
                 proprio = true;
                 return condiviso;
             }
-            set { sharedMaterial = value; }
+            set { condiviso = value; proprio = false; }
         }
         internal override Component Copia() { Renderer r = (Renderer)base.Copia(); r.proprio = false; return r; }
     }
