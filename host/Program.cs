@@ -58,21 +58,24 @@ public static class Host
         return GameObject.Find(percorso) ?? throw new ArgumentException("no object " + percorso);
     }
 
-    /// <summary>A tap on the Button there, as the engine hands it on: nothing if it or a CanvasGroup above it is not interactable.</summary>
+    /// <summary>A tap on the Button there, as the engine hands it on, or on the Toggle there, which flips it: nothing if it or a CanvasGroup above it is not interactable.</summary>
     public static bool Clicca(string percorso)
     {
         GameObject g = Trova(percorso);
-        Button b = g.GetComponent<Button>() ?? throw new ArgumentException("no Button on " + percorso);
+        Button b = g.GetComponent<Button>();
+        Toggle s = g.GetComponent<Toggle>();
+        if (b == null && s == null) throw new ArgumentException("no Button or Toggle on " + percorso);
         for (Transform t = g.transform; t != null; t = t.parent)
         {
             CanvasGroup gruppo = t.GetComponent<CanvasGroup>();
-            if (!b.interactable || gruppo != null && !(gruppo.interactable && gruppo.blocksRaycasts))
+            if (b != null && !b.interactable || gruppo != null && !(gruppo.interactable && gruppo.blocksRaycasts))
             {
                 Console.WriteLine(percorso + " is not interactable");
                 return false;
             }
         }
-        b.onClick.Invoke();
+        if (b != null) b.onClick.Invoke();
+        else s.isOn = !s.isOn;
         return true;
     }
 

@@ -8,11 +8,12 @@ using UnityEngine;
 public class MuoviMattonella : MonoBehaviour {
 
 	/// <summary>
-	/// Units per second of game time, and the farthest the tile goes from the centre each way, far
-	/// enough that a late tap misses the stack.
+	/// Units per second of game time, and the farthest the kept pieces' centres stray from the
+	/// centre: the tile turns once it is its own width (localScale.z) beyond that, far enough that a
+	/// late tap misses the stack however wide it has grown.
 	/// </summary>
 	public float Velocita = 8f;
-	public float Limite = 15f;
+	public float Limite = 5f;
 	private float direzione = 1;
 	private int Stato;
 
@@ -49,7 +50,7 @@ public class MuoviMattonella : MonoBehaviour {
 		if (Stato == 0)
 		{
 			Posizione.x += Passo;
-			if (Mathf.Abs(Posizione.x) >= Limite)
+			if (Mathf.Abs(Posizione.x) >= Limite + transform.localScale.z)
 			{
 				direzione = Posizione.x > 0 ? -1 : 1;
 			}
@@ -57,7 +58,7 @@ public class MuoviMattonella : MonoBehaviour {
 		else
 		{
 			Posizione.z += Passo;
-			if (Mathf.Abs(Posizione.z) >= Limite)
+			if (Mathf.Abs(Posizione.z) >= Limite + transform.localScale.z)
 			{
 				direzione = Posizione.z > 0 ? -1 : 1;
 			}

@@ -9,7 +9,7 @@ public class GiocoTests
     public void J1_LaPrimaScenaPassaAlGiocoESaltaTutorialSalvaLaScelta()
     {
         Prova.Avvia("Tutorial");
-        Prova.O("CanvasTutorial/Toggle").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Prova.Esegui("click CanvasTutorial/Toggle");
         Prova.Esegui("call Tutorial GestisciTutorial SaltaTutorial");
         Assert.Equal(1, PlayerPrefs.GetInt("Saltami"));
         Assert.Equal("Gioco", Motore.ScenaAttiva);
@@ -127,6 +127,20 @@ public class GiocoTests
         Assert.Equal(0, PlayerPrefs.GetInt("VisualizzatoAds", 0));
         Assert.Equal(600, PlayerPrefs.GetFloat("ContaSecondiPartitaAds"));
         Assert.Empty(Motore.Errori);
+    }
+
+    [Fact]
+    public void J4_SuUnaPilaAllargataLaMattonellaArrivaDoveUnTapFinisceLaPartita()
+    {
+        Prova.Avvia(preferenze: () => Prova.Giocatore());
+        Prova.Partita();
+        AggiungiCubo Pila = Prova.O("TowerBase").GetComponent<AggiungiCubo>();
+        for (int i = 0; i < 20 && Pila.DimensioneMattonella < 16; i++) Prova.Ferma(0);
+        GameObject m = Prova.Gioco.MattonellaAttuale;
+        for (int i = 0; i < 600 && Mathf.Abs(m.transform.position.z - Pila.PosizionePrecedente) < m.transform.localScale.z; i++)
+            Motore.Frame(Host.Passo);
+        Prova.Esegui("click CanvasPlay/BigTap");
+        Assert.Equal(1, Prova.Alfa("CanvasGameOver"));
     }
 
     [Fact]
