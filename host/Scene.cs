@@ -93,8 +93,11 @@ public static class Scene
     private static void Tutorial()
     {
         costruiti = new Dictionary<string, GameObject>();
-        O("Tutorial", typeof(GestisciTutorial), typeof(Scenes));
+        GestisciTutorial Salto = C<GestisciTutorial>("Tutorial");
+        O("Tutorial", typeof(Scenes));
         O("CanvasTutorial/Toggle", typeof(Toggle));
+        O("CanvasTutorial/Salta", typeof(Button));
+        Collega("CanvasTutorial/Salta", Salto, Salto.SaltaTutorial);
     }
 
     private static void Gioco()

@@ -6,7 +6,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Crystal shop. Every purchase needs two taps on the same item within about one second. Coin and
-/// Cristal are held in memory and written back in RichiamaGioco or when a bonus code is applied.
+/// Cristal are held in memory and written back as soon as a purchase or a bonus code changes them,
+/// and in RichiamaGioco.
 /// </summary>
 public class GestisciCristalMarket : MonoBehaviour
 {
@@ -75,7 +76,7 @@ public class GestisciCristalMarket : MonoBehaviour
             DoubleClick = 0;
         }
 
-        // The balances are redrawn every frame because purchases change only the in-memory values.
+        // The balances are redrawn every frame from the in-memory values that purchases change.
         GameObject coin=GameObject.Find("CanvasPlay/Coin/Value");
         coin.GetComponent<Text>().text = Coin.ToString();
 
@@ -221,11 +222,12 @@ public class GestisciCristalMarket : MonoBehaviour
         else
         if (settaggio!=1)
         {
-            // Buying equips the background at once. Only the in-memory balance drops, and it is
-            // persisted on leaving the shop.
+            // Buying equips the background at once, and the lower balance is saved with the
+            // ownership flag.
             if (Cristal>=costoCristalli)
             {
                 Cristal = Cristal - costoCristalli;
+                PlayerPrefs.SetInt("Cristal", Cristal);
                 PlayerPrefs.SetInt("ExtraSkyBox"+ NomeSkybox, 1);
                 PlayerPrefs.SetInt("ExtraSkyBox", indice);
                 GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Skin Unlocked");
@@ -333,6 +335,7 @@ public class GestisciCristalMarket : MonoBehaviour
             if (Cristal >= 400)
             {
                 Cristal = Cristal - 400;
+                PlayerPrefs.SetInt("Cristal", Cristal);
                 PlayerPrefs.SetInt("ExtraSkyBoxNebula", 1);
                 PlayerPrefs.SetInt("ExtraSkyBox", 1);
                 GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Skin Unlocked");
@@ -377,6 +380,8 @@ public class GestisciCristalMarket : MonoBehaviour
         {
             Cristal = Cristal - 400;
             Coin = Coin + 6;
+            PlayerPrefs.SetInt("Cristal", Cristal);
+            PlayerPrefs.SetInt("Coin", Coin);
 
             GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Life Added, Enjoy!");
             GameObject.Find("NormalCube").GetComponent<PlayMultySound>().PlaySoundButton2();
@@ -395,7 +400,7 @@ public class GestisciCristalMarket : MonoBehaviour
 
     /// <summary>
     /// Gem skin costs 400 crystals, and MaterialInUse 5 selects it. The unlock goes into
-    /// Sbloccabili and is saved to "SavedConfig" only in RichiamaGioco.
+    /// Sbloccabili and is saved to "SavedConfig" with the balance as soon as it is bought.
     /// </summary>
     public void AttivaGemTexture()
     {
@@ -417,6 +422,8 @@ public class GestisciCristalMarket : MonoBehaviour
                 PlayerPrefs.SetInt("MaterialInUse", 5);
                 Cristal = Cristal - 400;
                 Sbloccabili[0] = "1";
+                PlayerPrefs.SetInt("Cristal", Cristal);
+                PlayerPrefs.SetString("SavedConfig", string.Join(";", Sbloccabili));
                 GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Skin Unlocked");
                 GameObject.Find("NormalCube").GetComponent<PlayMultySound>().PlaySoundButton2();
             }
@@ -461,6 +468,8 @@ public class GestisciCristalMarket : MonoBehaviour
                 PlayerPrefs.SetInt("MaterialInUse", 2);
                 Cristal = Cristal - 200;
                 Sbloccabili[1] = "1";
+                PlayerPrefs.SetInt("Cristal", Cristal);
+                PlayerPrefs.SetString("SavedConfig", string.Join(";", Sbloccabili));
                 GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Skin Unlocked");
                 GameObject.Find("NormalCube").GetComponent<PlayMultySound>().PlaySoundButton2();
             }
@@ -507,6 +516,8 @@ public class GestisciCristalMarket : MonoBehaviour
                 PlayerPrefs.SetInt("MaterialInUse", 3);
                 Cristal = Cristal - 200;
                 Sbloccabili[2] = "1";
+                PlayerPrefs.SetInt("Cristal", Cristal);
+                PlayerPrefs.SetString("SavedConfig", string.Join(";", Sbloccabili));
                 GameObject.Find("CanvasPlay/Informativa").GetComponent<GestisciInformativa>().InserisciTesto("Skin Unlocked");
                 GameObject.Find("NormalCube").GetComponent<PlayMultySound>().PlaySoundButton2();
             }

@@ -112,7 +112,7 @@ public class GestisciExporcamadonna : MonoBehaviour {
     {
         
         Inizializza();        
-        int LivelloPrecedente = PlayerPrefs.GetInt("LivelloPrecedente",0);
+        int LivelloPrecedente = PlayerPrefs.GetInt("LivelloPrecedente",1);
         int LivelloAttuale = ExternalCalcolaLivello(expattuale);
         if (LivelloAttuale > LivelloPrecedente)
         {

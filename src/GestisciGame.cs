@@ -182,10 +182,10 @@ public class GestisciGame : MonoBehaviour
         float speed = 10 * Time.deltaTime;
         if (MuoviCameraInt == 1)
         {
-            // The level sum is halved with integer division before it scales speed. For example,
-            // levels 3 and 4 give a multiplier of 3, so the camera moves faster as the tower
-            // grows.
-            speed *= (LivelloZ + LivelloX) / 2;
+            // The level sum is halved with integer division before it scales speed, and never
+            // below 1, so the first moves of a run happen too. For example, levels 3 and 4 give a
+            // multiplier of 3, so the camera moves faster as the tower grows.
+            speed *= Mathf.Max(1, (LivelloZ + LivelloX) / 2);
             Camera.main.transform.position = Vector3.MoveTowards(Camera.main.transform.position, PortaTelecameraX.transform.position, speed);
             // Vector3 equality is approximate, and MoveTowards lands exactly on the target when
             // speed covers the distance, so this test ends the move.
@@ -198,7 +198,7 @@ public class GestisciGame : MonoBehaviour
         if (MuoviCameraInt == 2)
         {
             SpostaPowerUp();
-            speed *= (LivelloX + LivelloY) / 2;
+            speed *= Mathf.Max(1, (LivelloX + LivelloY) / 2);
             Camera.main.transform.position = Vector3.MoveTowards(Camera.main.transform.position, PortaTelecameraY.transform.position, speed);
             if (Camera.main.transform.position == PortaTelecameraY.transform.position)
             {
@@ -209,7 +209,7 @@ public class GestisciGame : MonoBehaviour
         if (MuoviCameraInt == 3)
         {
             SpostaPowerUp();
-            speed *= (LivelloY + LivelloZ) / 2;
+            speed *= Mathf.Max(1, (LivelloY + LivelloZ) / 2);
             Camera.main.transform.position = Vector3.MoveTowards(Camera.main.transform.position, PortaTelecameraZ.transform.position, speed);
             if (Camera.main.transform.position == PortaTelecameraZ.transform.position)
             {

@@ -45,9 +45,9 @@ public class GestisciMikeSpiega : MonoBehaviour
                         break;
                     case 3:
                         this.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = "Che fortuna! questo bonus fa ingrandire di 4 unita un singolo blocco!\nCi sono un sacco di bonus! Provali tutti e metti alla prova la tua fortuna! \nClicca per continuare";
-                        // Runs every frame while this state is shown, so the TutorialMike counter
-                        // keeps growing for as long as state 3 lasts.
-                        TutorialMike.StatoTutorial++;
+                        // Moves TutorialMike past step 3, once, so it stops setting this dialog
+                        // back to 3 and the taps below can advance it.
+                        TutorialMike.StatoTutorial = 4;
                         break;
                     case 4:
                         this.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = "Se non piazzerai perfettamente il cubo sulla pila, si accorcerà e passerai alla pila successiva\n Ci sono 3 pile, altezza, larghezza e profondità.\nClicca per continuare";
@@ -82,9 +82,9 @@ public class GestisciMikeSpiega : MonoBehaviour
                         break;
                     case 3:
                         this.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = "You are luck! this bonus enlarge the last blocs of 4 unit!!\nThere are a lot of bonus! try all bonus and test your luck!\nTap to continue";
-                        // Runs every frame while this state is shown, so the TutorialMike counter
-                        // keeps growing for as long as state 3 lasts.
-                        TutorialMike.StatoTutorial++;
+                        // Moves TutorialMike past step 3, once, so it stops setting this dialog
+                        // back to 3 and the taps below can advance it.
+                        TutorialMike.StatoTutorial = 4;
                         break;
                     case 4:
                         this.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = "If you don't place the blocs perfectly the game pass to next stack\nThere are 3 stack: height, depth and width\nTap to continue";

@@ -3,7 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sends the player straight to the game whenever Saltami is nonzero.
+/// Sends the player straight to the game once Saltami is nonzero: saved by an earlier skip, or set by
+/// SaltaTutorial.
 /// </summary>
 public class GestisciTutorial : MonoBehaviour
 {
@@ -14,7 +15,6 @@ public class GestisciTutorial : MonoBehaviour
     {
         conta = 0;
         Saltami = PlayerPrefs.GetInt("Saltami");
-        Saltami = 1;
 
     }
 

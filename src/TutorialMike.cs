@@ -35,7 +35,8 @@ public class TutorialMike : MonoBehaviour {
 	
     /// <summary>
     /// Toggles the tutorial. Saving 0 hides "Abilitato" and re-adds the component, whose Start
-    /// reloads the state; saving 100 shows it and removes the component.
+    /// reloads the state; saving 100 shows it, sets the state to 100 so the next press enables the
+    /// tutorial again, and removes the component.
     /// </summary>
     public void switchaTastoTutorial()
     {
@@ -55,6 +56,7 @@ public class TutorialMike : MonoBehaviour {
         {
             GameObject.Find("CanvasInformative/Canvas/Tutorial/Abilitato").GetComponent<CanvasGroup>().alpha = 1;
             PlayerPrefs.SetInt("StatoTutorialMike", 100);
+            StatoTutorial = 100;
             if (GameObject.Find("GestisciGioco").GetComponent<TutorialMike>())
             {
                 Destroy(GameObject.Find("GestisciGioco").GetComponent<TutorialMike>());

@@ -253,6 +253,7 @@ namespace UnityEngine
     {
         public static int Abs(int v) { return Math.Abs(v); }
         public static float Abs(float v) { return Math.Abs(v); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     public static class Random

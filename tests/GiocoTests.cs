@@ -9,8 +9,10 @@ public class GiocoTests
     public void J1_LaPrimaScenaPassaAlGiocoESaltaTutorialSalvaLaScelta()
     {
         Prova.Avvia("Tutorial");
+        Prova.Aspetta(1);
+        Assert.Equal("Tutorial", Motore.ScenaAttiva);
         Prova.Esegui("click CanvasTutorial/Toggle");
-        Prova.Esegui("call Tutorial GestisciTutorial SaltaTutorial");
+        Prova.Esegui("click CanvasTutorial/Salta");
         Assert.Equal(1, PlayerPrefs.GetInt("Saltami"));
         Assert.Equal("Gioco", Motore.ScenaAttiva);
     }
@@ -50,6 +52,8 @@ public class GiocoTests
     {
         Prova.Avvia(preferenze: () => Prova.Giocatore());
         Prova.Partita();
+        Prova.Aspetta(0.5f);
+        Assert.Equal(Prova.O("PortaTelecameraX").transform.position, Camera.main.transform.position);
         Prova.Ferma(3);
         GameObject tenuta = Prova.O("TowerBase").GetComponent<AggiungiCubo>().MattPrec;
         Assert.Equal(7f, tenuta.transform.localScale.z, 3);
@@ -101,7 +105,7 @@ public class GiocoTests
     [Fact]
     public void J4_UnaFermataFuoriDallaPilaFinisceLaPartita()
     {
-        Prova.Avvia(preferenze: () => { Prova.Giocatore(cristalli: 20); PlayerPrefs.SetFloat("ContaSecondiPartitaAds", 600); });
+        Prova.Avvia(preferenze: () => { Prova.Giocatore(cristalli: 20); PlayerPrefs.SetInt("Experience", 9); PlayerPrefs.SetFloat("ContaSecondiPartitaAds", 600); });
         Prova.Partita();
         Prova.Ferma(0);
         Prova.Ferma(0);
@@ -109,9 +113,9 @@ public class GiocoTests
         Assert.Equal(1, Prova.Alfa("CanvasGameOver"));
         Assert.Equal("Best = 2", Prova.Testo("CanvasGameOver/Punteggio"));
         Assert.Equal(2, PlayerPrefs.GetInt("LevelSaved"));
-        Assert.Equal(2, PlayerPrefs.GetInt("Experience"));
-        Assert.Equal("Level up! you earned 10 cristal!", Prova.Testo("CanvasGameOver/LevelUp"));
-        Assert.Equal(30, PlayerPrefs.GetInt("Cristal"));
+        Assert.Equal(11, PlayerPrefs.GetInt("Experience"));
+        Assert.Equal("Level up! you earned 20 cristal!", Prova.Testo("CanvasGameOver/LevelUp"));
+        Assert.Equal(40, PlayerPrefs.GetInt("Cristal"));
         Assert.Equal(1, PlayerPrefs.GetInt("VisualizzatoAds"));
         Assert.Equal(0, PlayerPrefs.GetFloat("ContaSecondiPartitaAds"));
         Prova.Esegui("click CanvasGameOver/Riprova");

@@ -6,7 +6,7 @@ public class HostTests
     [Fact]
     public void LaPrimaScenaPortaAlGiocoEUnaPartitaFaScorrereLaPrimaMattonella()
     {
-        Prova.Avvia("Tutorial");
+        Prova.Avvia("Tutorial", () => PlayerPrefs.SetInt("Saltami", 1));
         Prova.Aspetta(1);
         Assert.Equal("Gioco", Motore.ScenaAttiva);
         Prova.Esegui("click CanvasStart/Button");

@@ -20,11 +20,14 @@ public class NegozioTests
         Prova.Esegui("call CanvasPlay GestisciCristalMarket AttivaGemTexture");
         Assert.Equal("Skin Unlocked", Avviso());
         Assert.Equal("600", Prova.Testo("CanvasPlay/Cristal/Value"));
+        Assert.Equal(600, PlayerPrefs.GetInt("Cristal"));
+        Assert.Equal("1;0;0", PlayerPrefs.GetString("SavedConfig"));
         Assert.Equal("Gem Skin", Prova.Testo("CanvasPlay/GemForCristal/Descrizione"));
         Assert.Equal(0, Prova.Alfa("CanvasPlay/GemForCristal/Img"));
         Prova.Esegui("call CanvasPlay GestisciCristalMarket SkyBoxGreen");
         Prova.Esegui("call CanvasPlay GestisciCristalMarket SkyBoxGreen");
         Assert.Equal(4, PlayerPrefs.GetInt("ExtraSkyBox"));
+        Assert.Equal(200, PlayerPrefs.GetInt("Cristal"));
         Prova.Esegui("call CanvasPlay GestisciCristalMarket CoinForCristal");
         Prova.Aspetta(1.1f);
         Prova.Esegui("call CanvasPlay GestisciCristalMarket CoinForCristal");

@@ -67,7 +67,6 @@ public class OpzioniTests
         Prova.Esegui("click CanvasInformative/Canvas/Tutorial");
         Assert.Equal(100, PlayerPrefs.GetInt("StatoTutorialMike"));
         Assert.Null(Prova.O("GestisciGioco").GetComponent<TutorialMike>());
-        Prova.Esegui("load Gioco");
         Prova.Esegui("click CanvasInformative/Canvas/Tutorial");
         Assert.Equal(0, PlayerPrefs.GetInt("StatoTutorialMike"));
         Assert.NotNull(Prova.O("GestisciGioco").GetComponent<TutorialMike>());
@@ -100,6 +99,7 @@ public class OpzioniTests
         Assert.Equal(1, Prova.Quanti("BonusSinglePower(Clone)"));
         Assert.Equal(larghezza + 4, Prova.Gioco.MattonellaAttuale.transform.localScale.z);
         Assert.StartsWith("You are luck!", Prova.Testo("TutorialMike(Clone)/Fumetto"));
+        Assert.Equal(4, TutorialMike.StatoTutorial);
         for (int i = 0; i < 4; i++) Prova.Esegui(Tocco);
         Prova.Aspetta(0.05f);
         Assert.Null(Prova.O("TutorialMike(Clone)"));
@@ -110,6 +110,14 @@ public class OpzioniTests
         Prova.Partita();
         Prova.Aspetta(1.5f);
         Assert.StartsWith("Ciao, Io sono Mike!", Prova.Testo("TutorialMike(Clone)/Fumetto"));
+        Prova.Esegui(Tocco);
+        Prova.Aspetta(0.1f);
+        Prova.Esegui(Tocco);
+        Prova.Aspetta(0.3f);
+        Prova.Esegui(Tocco);
+        Prova.Aspetta(3.6f);
+        Assert.StartsWith("Che fortuna!", Prova.Testo("TutorialMike(Clone)/Fumetto"));
+        Assert.Equal(4, TutorialMike.StatoTutorial);
     }
 
     [Fact]
